@@ -1,0 +1,13 @@
+namespace BelneLia.Hydraulics
+{
+    /// <summary>
+    /// Types of phase.
+    /// </summary>
+    public enum PhaseType
+    {
+        /// <summary>
+        /// Gas phase.
+        /// </summary>
+        Gas
+    }
+}

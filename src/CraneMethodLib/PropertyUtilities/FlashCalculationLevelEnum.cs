@@ -1,0 +1,13 @@
+namespace BelneLia.Hydraulics.PropertyUtilities
+{
+    /// <summary>
+    /// Levels of flash calculation.
+    /// </summary>
+    public enum FlashCalculationLevelEnum
+    {
+        /// <summary>
+        /// Thermal flash.
+        /// </summary>
+        Thermal
+    }
+}
