@@ -1,10 +1,11 @@
 using System;
 using BelneLia.Hydraulics.CraneMethodLib;
+using ProcessSimulator;
 
 namespace CraneExample
 {
     /// <summary>
-    /// Prints the results of the Crane methods for a 0.1 m pipe.
+    /// Prints the results of the Crane methods for a 0.1 m pipe and an air and water stream.
     /// </summary>
     public static class Program
     {
@@ -20,6 +21,11 @@ namespace CraneExample
             Console.WriteLine("K, orifice 0.05 m in 0.1 m pipe:     {0:F4}", Crane.KFactorForOrifice(0.1, 0.05, 0.003));
             Console.WriteLine("Homogeneous density, kg/m3:          {0:F3}", Crane.CalculateHomogeneousEquivalentDensity(1000, 10, 0.5));
             Console.WriteLine("Homogeneous viscosity, cP:           {0:F5}", Crane.HomogeneousViscosity(0.5, 1.0, 0.01));
+
+            // Air and water at 1 bar and 300 K, 10 % air by mass, in the stand-in process simulator.
+            FlowStream Stream = new FlowStream(1e5, 300, Phase.Gas(0.1, 0.029, 1005), Phase.Liquid(0.9, 997, 4180));
+            Console.WriteLine("Stream homogeneous density, kg/m3:   {0:F3}", Crane.CalculateHomogeneousEquivalentDensity(Stream));
+            Console.WriteLine("Stream sonic velocity, m/s:          {0:F2}", Crane.SonicVelocity(Stream, new PropertyPackage()));
         }
     }
 }

@@ -8,6 +8,11 @@ namespace BelneLia.Hydraulics
         /// <summary>
         /// Gas phase.
         /// </summary>
-        Gas
+        Gas,
+
+        /// <summary>
+        /// Liquid phase.
+        /// </summary>
+        Liquid
     }
 }
