@@ -16,7 +16,7 @@ namespace CraneExample
             Console.WriteLine("K, 90 degree bend, r/d 3:            {0:F4}", Crane.KFactorForPipeBend(0.1, 0.3, 90));
             Console.WriteLine("K, 45 degree mitre bend:             {0:F4}", Crane.KFactorForMitreBend(0.1, 45));
             Console.WriteLine("K, contraction, ratio 0.5, K1 0.1:   {0:F4}", Crane.KFactorFormula1(0.5, 0.1, 0));
-            Console.WriteLine("K, sudden enlargement, ratio 0.5:    {0:F4}", Crane.KFactorFormula4(0.5, 0, Math.PI));
+            Console.WriteLine("K, sudden enlargement, ratio 0.5:    {0:F4}", Crane.KFactorFormula4(0.5, 0, 180));
             Console.WriteLine("K, flush inlet, r/d 0.05:            {0:F4}", Crane.KFactorForFlushInlet(0.05));
             Console.WriteLine("K, orifice 0.05 m in 0.1 m pipe:     {0:F4}", Crane.KFactorForOrifice(0.1, 0.05, 0.003));
             Console.WriteLine("Homogeneous density, kg/m3:          {0:F3}", Crane.CalculateHomogeneousEquivalentDensity(1000, 10, 0.5));

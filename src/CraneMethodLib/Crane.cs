@@ -26,11 +26,11 @@ namespace BelneLia.Hydraulics.CraneMethodLib
             {
                 if (Re <= 2000)
                 {
-                    ReturnFrictionFactor = (16 / Re);
+                    ReturnFrictionFactor = (64 / Re);
                 }
                 else
                 {
-                    double ff1 = 0.008;
+                    double ff1 = 0.032;
                     double ff2 = FrictionFactorInTurbulenceZone(Diameter);
                     ReturnFrictionFactor = LinearInterpolation(2000, ff1, 4000, ff2, Re);
                 }
@@ -301,7 +301,7 @@ namespace BelneLia.Hydraulics.CraneMethodLib
             }
             else if (Angle > 0)
             {
-                ret = 0.8 * Math.Sin(0.5 * Angle) * (1 - DiamRatio * DiamRatio) / Math.Pow(DiamRatio, 4);
+                ret = 0.8 * Math.Sin(0.5 * Angle * Math.PI / 180) * (1 - DiamRatio * DiamRatio) / Math.Pow(DiamRatio, 4);
             }
             else
             {
@@ -328,7 +328,7 @@ namespace BelneLia.Hydraulics.CraneMethodLib
             }
             else if (Angle > 0)
             {
-                ret = 0.5 * Math.Sqrt(Math.Sin(0.5 * Angle)) * (1 - DiamRatio * DiamRatio) / Math.Pow(DiamRatio, 4);
+                ret = 0.5 * Math.Sqrt(Math.Sin(0.5 * Angle * Math.PI / 180)) * (1 - DiamRatio * DiamRatio) / Math.Pow(DiamRatio, 4);
             }
             else
             {
@@ -355,7 +355,7 @@ namespace BelneLia.Hydraulics.CraneMethodLib
             }
             else if (Angle > 0)
             {
-                ret = 2.6 * Math.Sin(0.5 * Angle) * Math.Pow(1 - DiamRatio * DiamRatio, 2) / Math.Pow(DiamRatio, 4);
+                ret = 2.6 * Math.Sin(0.5 * Angle * Math.PI / 180) * Math.Pow(1 - DiamRatio * DiamRatio, 2) / Math.Pow(DiamRatio, 4);
             }
             else
             {

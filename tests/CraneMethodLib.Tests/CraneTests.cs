@@ -11,8 +11,8 @@ namespace CraneMethodLib.Tests
         private const double Ff = 0.016693;
 
         [Theory]
-        [InlineData(1000, 0.016)]             // laminar: 16 / Re
-        [InlineData(3000, (0.008 + Ff) / 2)]  // transition: halfway from 0.008 at 2000 to Ff at 4000
+        [InlineData(1000, 0.064)]             // laminar: 64 / Re
+        [InlineData(3000, (0.032 + Ff) / 2)]  // transition: halfway from 0.032 at 2000 to Ff at 4000
         [InlineData(100000, Ff)]              // turbulent
         public void FrictionFactorByZone(double Re, double Expected)
         {
@@ -58,8 +58,8 @@ namespace CraneMethodLib.Tests
         [Fact]
         public void KFactorFormulasForContractionsAndEnlargements()
         {
-            // Diameter ratio 0.5: ratio^4 = 0.0625, 1 - ratio^2 = 0.75; sin(Angle / 2) = 0.5.
-            double Angle = Math.PI / 3;
+            // Diameter ratio 0.5: ratio^4 = 0.0625, 1 - ratio^2 = 0.75; Angle in degrees, sin(Angle / 2) = 0.5.
+            double Angle = 60;
 
             Assert.Equal(1.6, Crane.KFactorFormula1(0.5, 0.1, Angle), 9);
             Assert.Equal(1.6, Crane.KFactorFormula4(0.5, 0.1, Angle), 9);
@@ -70,8 +70,8 @@ namespace CraneMethodLib.Tests
             Assert.Equal(1.6 + 4.8 + 11.7, Crane.KFactorFormula5(0.5, 0.1, Angle), 9);
             Assert.Equal(1.6 + 3 * Math.Sqrt(2) + 9, Crane.KFactorFormula6(0.5, 0.1, Angle), 9);
             Assert.Equal((0.1 + 0.5 * (0.375 + 0.5625)) / 0.0625, Crane.KFactorFormula7(0.5, 0.1, Angle), 9);
-            // At 180 the formula 2 term is 6 * sqrt(sin(90)).
-            Assert.Equal(1.6 + 6 * Math.Sqrt(0.893996664) + 9, Crane.KFactorFormula7(0.5, 0.1, 180), 6);
+            // At 180 the formula 2 term is 6 * sqrt(sin(90)) = 6.
+            Assert.Equal(1.6 + 6 + 9, Crane.KFactorFormula7(0.5, 0.1, 180), 9);
         }
 
         [Fact]
