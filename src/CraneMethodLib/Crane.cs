@@ -530,13 +530,13 @@ namespace BelneLia.Hydraulics.CraneMethodLib
               // Increasing temperature by a small amount, rho2 should then be rho1 minus some small amount
               pIPPP.ReflashStreamWithSameComposition(flowstream, FlashType.ConstPT, Pressure, Temperature + 0.1);
               rho2 = flowstream.GetPhaseByID(0).Density.Value;
-              Double dTdv = Math.Pow((1 / rho2 - 1 / rho1) / 0.1, 2);
+              Double dvdTSquared = Math.Pow((1 / rho2 - 1 / rho1) / 0.1, 2);
               pIPPP.ReflashStreamWithSameComposition(flowstream, FlashType.ConstPT, Pressure + dP, Temperature);
               rho2 = flowstream.GetPhaseByID(0).Density.Value;
-              double dvdp = dP / (1 / rho2 - 1 / rho1);
-              double Cv = phase.Cp.Value + dTdv / dvdp;
-              double Gamma = dP / (rho2 - rho1);
-              Sonicvelocity = Math.Sqrt(phase.Cp.Value / Cv * Gamma);
+              double dpdv = dP / (1 / rho2 - 1 / rho1);
+              double Cv = phase.Cp.Value + dvdTSquared / dpdv;
+              double dpdrho = dP / (rho2 - rho1);
+              Sonicvelocity = Math.Sqrt(phase.Cp.Value / Cv * dpdrho);
             }
             else
             {
