@@ -7,12 +7,10 @@ namespace CraneMethodLib.Tests
 {
     public class StreamTests
     {
-        private const double R = 8.314462618;
-
         [Fact]
         public void HomogeneousDensityOfStream()
         {
-            double GasDensity = 101325 * 0.029 / (R * 300);
+            double GasDensity = 101325 * 0.029 / (Phase.R * 300);
             Assert.Equal(GasDensity, Crane.CalculateHomogeneousEquivalentDensity(
                 new FlowStream(101325, 300, Phase.Gas(1, 0.029, 1005))), 9);
             Assert.Equal(1 / (0.9 / 1000 + 0.1 / GasDensity), Crane.CalculateHomogeneousEquivalentDensity(
@@ -26,7 +24,7 @@ namespace CraneMethodLib.Tests
         {
             // Cv comes to Cp and dP / drho at constant temperature to R T / M.
             FlowStream Stream = new FlowStream(101325, 300, Phase.Gas(1, 0.029, 1005));
-            Assert.Equal(Math.Sqrt(R * 300 / 0.029), Crane.SonicVelocity(Stream, new PropertyPackage()), 3);
+            Assert.Equal(Math.Sqrt(Phase.R * 300 / 0.029), Crane.SonicVelocity(Stream, new PropertyPackage()), 3);
         }
 
         [Fact]
